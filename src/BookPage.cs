@@ -39,7 +39,7 @@ public class BookPage : MonoBehaviour {
                 string spriteName = string.Format("grade{0}_btn1", i);
 
                 // Outside Chinese, only book2 and book3 switch to the "_tr" sprite variants.
-                if (Global.g_languageType != Language.CH)
+                if (Global.g_languageType != TimeForDB.LanguageType.CHN)
                 {
                     if (i == 1 || i == 2)
                     {
@@ -54,7 +54,7 @@ public class BookPage : MonoBehaviour {
             {
                 string spriteName = string.Format("grade{0}_dis_btn", i);
 
-                if (Global.g_languageType != Language.CH)
+                if (Global.g_languageType != TimeForDB.LanguageType.CHN)
                 {
                     if (i == 1 || i == 2)
                     {

@@ -18,7 +18,7 @@ public class DBHandler
 
 	public static void openDB()
 	{
-		if (Global.g_languageType == Global.LanguageType.English) {
+		if (Global.g_languageType == TimeForDB.LanguageType.CHN) {
 			openDB ("mycy");
 		} else {
 			openDB ("mycy_tr");

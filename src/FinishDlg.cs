@@ -49,9 +49,9 @@ public class FinishDlg : MonoBehaviour {
 		string st = string.Empty;
 		for (int i = 0; i < Global.t_currDataList.Count; i++) {
 			st += string.Format("<color=#636363><size=60>          {0}</size></color>\n", Global.t_currDataList[i].Name);
-			// The English setting selects the simplified labels; every other language uses the
+			// Simplified Chinese selects the simplified labels; traditional Chinese uses the
 			// traditional ones.
-			if (Global.g_languageType == Global.LanguageType.English) {
+			if (Global.g_languageType == TimeForDB.LanguageType.CHN) {
 				st += "<color=#0A0A0A><size=40>读音：</size></color>" + string.Format("{0} \n", Global.t_currDataList[i].PinYin);
 				st += "<color=#0A0A0A><size=40>释义：</size></color>" + string.Format("{0}\n", Global.t_currDataList[i].Mean);
 				st += "<color=#0A0A0A><size=40>出处：</size></color>" + string.Format("{0}\n", Global.t_currDataList[i].Chuchu);

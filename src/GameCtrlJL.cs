@@ -25,7 +25,7 @@ public class GameCtrlJL : MonoBehaviour {
 		Global.g_playBGMusic("gm2");
 
 		GameObject obj = GameObject.Find("Canvas/starTxt");
-		if (Global.g_languageType == Global.LanguageType_.LT_Chinese) {
+		if (Global.g_languageType == TimeForDB.LanguageType.CHN) {
 			obj.GetComponent<Text> ().text = Global.g_jinbiNum.ToString ();
 		} else {
 			obj.GetComponent<Text> ().text = Global.g_jinbiNum.ToString ();

@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine's SystemLanguage.
+namespace UnityEngine
+{
+    public enum SystemLanguage
+    {
+        ChineseSimplified,
+        ChineseTraditional,
+        English
+    }
+}
