@@ -18,7 +18,7 @@ public class BookPage : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		updateBookState();
 	}
 
     /// <summary>

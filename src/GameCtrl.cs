@@ -455,9 +455,9 @@ public class GameCtrl : MonoBehaviour
     }
     private void showExplain(string name, string mean)
     {
-        GameObject tipObj = GameObject.Find("Canvas/Image/useageTxt");
+        GameObject tipObj = GameObject.Find("Canvas/Image").transform.FindChild("useageTxt").gameObject;
         tipObj.SetActive(false);
-        GameObject titleObj = GameObject.Find("Canvas/Image/Title");
+        GameObject titleObj = GameObject.Find("Canvas/Image").transform.FindChild("Title").gameObject;
         titleObj.SetActive(false);
 
         Text meanTxt = GameObject.Find("Canvas/Image/Mean").GetComponent<Text>();
@@ -505,7 +505,7 @@ public class GameCtrl : MonoBehaviour
             string cy = cyList[chooseIndex].Name;
 
 
-            GameObject titleObj = GameObject.Find("Canvas/Image/Title");
+            GameObject titleObj = GameObject.Find("Canvas/Image").transform.FindChild("Title").gameObject;
             titleObj.SetActive(false);
 
             Text meanTxt = GameObject.Find("Canvas/Image/Mean").GetComponent<Text>();

@@ -413,7 +413,7 @@ public class GameCtrlJL : MonoBehaviour {
 	}
 
 	public void showExplain(){
-		GameObject titleObj = GameObject.Find ("Canvas/Image/Title");
+		GameObject titleObj = GameObject.Find ("Canvas/Image").transform.FindChild ("Title").gameObject;
 		titleObj.SetActive (false);
 		GameObject obj = GameObject.Find ("Canvas/Image/meanTxt");
 		Vector3 pos = obj.transform.localPosition;
@@ -461,7 +461,7 @@ public class GameCtrlJL : MonoBehaviour {
 	}
 
 	void playXCAnimation(){
-		GameObject obj = GameObject.Find ("Canvas/Image/xc");
+		GameObject obj = GameObject.Find ("Canvas/Image").transform.FindChild ("xc").gameObject;
 		float y = m_answerBoxList [0].transform.localPosition.y;
 		obj.transform.localPosition = new Vector3(0,y,-100);
 		obj.SetActive (true);

@@ -1,7 +1,7 @@
 /*
  * Drives one level button. Init shows a lock or unlock sprite and stores the level number. For
  * unlocked buttons only, onClick writes the chosen level into Global, sets
- * g_currEnableSmallPassNum, slides the book page and level page 1200 units left together, then
+ * g_currEnableSmallPassNum, slides the book page and level page 1200 units right together, then
  * refreshes the book page.
  */
 using UnityEngine;
@@ -56,7 +56,7 @@ public class SelectItem : MonoBehaviour
 			object[] args = new object[]
 			{
 				"position",
-				this.bookPage.transform.localPosition + new Vector3(-1200f, 0f, 0f),
+				this.bookPage.transform.localPosition + new Vector3(1200f, 0f, 0f),
 				"time",
 				0.5f,
 				"islocal",
@@ -68,7 +68,7 @@ public class SelectItem : MonoBehaviour
 			object[] args2 = new object[]
 			{
 				"position",
-				this.levelPage.transform.localPosition + new Vector3(-1200f, 0f, 0f),
+				this.levelPage.transform.localPosition + new Vector3(1200f, 0f, 0f),
 				"time",
 				0.5f,
 				"islocal",
