@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -75,10 +76,9 @@ public static class Host
         List<KeyValuePair<Transform, string>> items = new List<KeyValuePair<Transform, string>>();
         foreach (GameObject root in Engine.AllRoots())
             Describe(root.transform, items);
-        items.Sort((a, b) => a.Key.position.y != b.Key.position.y ? b.Key.position.y.CompareTo(a.Key.position.y) : a.Key.position.x.CompareTo(b.Key.position.x));
         s_shown.Clear();
         StringBuilder sb = new StringBuilder("scene: " + Engine.sceneName + "\n");
-        foreach (KeyValuePair<Transform, string> item in items)
+        foreach (KeyValuePair<Transform, string> item in items.OrderBy(i => -i.Key.position.y).ThenBy(i => i.Key.position.x))
         {
             Button b = item.Key.GetComponent<Button>();
             if (b != null)
