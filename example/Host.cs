@@ -117,6 +117,6 @@ public static class Host
 
     static string Plain(string richText)
     {
-        return Regex.Replace(Regex.Replace(richText, "<[^>]*>", string.Empty), "\\s*\n\\s*", " / ").Trim(' ', '/');
+        return Regex.Replace(Regex.Replace(richText, "</?(color|size)[^>]*>", string.Empty), "\\s*\n\\s*", " / ").Trim(' ', '/');
     }
 }
