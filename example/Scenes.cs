@@ -33,8 +33,7 @@ public static class Scenes
     {
         Button b = Picture(parent, name, x, y).gameObject.AddComponent<Button>();
         Label(b.gameObject, "Text", 0, 0, text);
-        if (target != null)
-            b.onClick.AddPersistentListener(target, method);
+        b.onClick.AddPersistentListener(target, method);
         return b;
     }
 
