@@ -247,15 +247,14 @@ public class GameCtrlGS : MonoBehaviour
 
     void showFinishDlg()
     {
-        if (Global.g_currPassNum >= Global.g_currEnablePassNum)
+        Global.g_currPassNum++;
+        if (Global.g_currPassNum > Global.g_currEnablePassNum)
         {
             Global.g_currEnablePassNum++;
 
             Global.g_currEnableSmallPassNum = 1;
             Global.g_saveUserData();
         }
-
-        Global.g_currPassNum++;
 
         FinishDlg.m_modeStr = "last";
         SceneManager.LoadScene("finishDlg");

@@ -98,6 +98,11 @@ public class JobTests
         Play.Do("wait 1.5");
         GameCtrl ctrl = GameObject.Find("Canvas/Image").GetComponent<GameCtrl>();
         Assert.True(ctrl.m_currStarBox);
+        Play.Do("wait 21.8");
+        Assert.False(ctrl.m_currStarBox);
+        Assert.DoesNotContain("<star>", Play.Show());
+        Play.Do("wait 18.2");
+        Assert.True(ctrl.m_currStarBox);
         string letter = Play.Field<string>(ctrl.m_currStarBox.GetComponentInChildren<Box>(), "m_txt");
         Assert.True(Play.SolveXxl(idioms.First(i => i.Contains(letter))));
         Play.Do("wait 2.5");
@@ -218,6 +223,7 @@ public class JobTests
         Assert.Equal("finishDlg", Engine.sceneName);
         Assert.Contains("<finishImage>", Play.Show());
         Assert.Equal(302, Global.g_currPassNum);
+        Assert.Contains("currPassNum=302", Play.Prefs(dir));
         Assert.Contains("currEnablePassNum=302", Play.Prefs(dir));
         Assert.Contains("currEnableSmallPassNum=1", Play.Prefs(dir));
     }
