@@ -117,6 +117,11 @@ public class JobTests
         string dir = Play.Start();
         string[] idioms = Play.Pass("cyxx_tb", 301);
         Play.Enter("找成语");
+        Play.Do("wait 1.5");
+        Box star = GameObject.Find("Canvas/Image").GetComponent<GameCtrl>().m_currStarBox.GetComponentInChildren<Box>();
+        string solved = idioms.First(i => !i.Contains(Play.Field<string>(star, "m_txt")));
+        Assert.True(Play.SolveXxl(solved));
+        Play.Do("wait 1.5");
         Play.Click("提示");
         Play.Do("wait 1");
         Assert.Contains("<tip_bg> (0, 590, 0)", Play.Show());
@@ -126,7 +131,7 @@ public class JobTests
         Assert.Contains("costTxt: -1", Play.Show());
         Play.Do("wait 1.2");
         string title = Play.Show().Split('\n').First(l => l.StartsWith("Title: <"));
-        Assert.Contains(idioms, i => title == "Title: < " + i + " >");
+        Assert.Contains(idioms.Where(i => i != solved), i => title == "Title: < " + i + " >");
         Assert.DoesNotContain("costTxt", Play.Show());
         Assert.Equal(1, Global.g_jinbiNum);
         Assert.Contains("jinbi=1", Play.Prefs(dir));
