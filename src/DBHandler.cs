@@ -65,6 +65,7 @@ public class DBHandler
 			cyforCyxx = reader.GetString(reader.GetOrdinal("cy"));
 			break;
 		}
+		reader.Close();
 		return cyforCyxx;
 	}
 
@@ -77,6 +78,7 @@ public class DBHandler
 			cyforCyjl = reader.GetString(reader.GetOrdinal("cy"));
 			break;
 		}
+		reader.Close();
 		return cyforCyjl;
 	}
 	public static string searchCyForCygs(int passNum)
@@ -91,6 +93,7 @@ public class DBHandler
 			castr += reader.GetString(reader.GetOrdinal("story"));
 			break;
 		}
+		reader.Close();
 		return castr;
 	}
 	public static CiTiao searchCiTiao(string txt)
@@ -122,6 +125,7 @@ public class DBHandler
 			}
 			break;
 		}
+		reader.Close();
 		return ct;
 	}
 }

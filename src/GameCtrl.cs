@@ -198,6 +198,7 @@ public class GameCtrl : MonoBehaviour
                 }
 
                 Debug.Log("没有完成的box   " + chooseList.Count.ToString());
+                if (chooseList.Count == 0) return;
 
                 int choose = Random.Range(0, chooseList.Count);
                 m_currStarBox = chooseList[choose];
@@ -586,6 +587,8 @@ public class GameCtrl : MonoBehaviour
         Global.g_marketClick();
 
         Global.g_jinbiNum += 20;
+        Global.g_saveJinBi();
+        GameObject.Find("Canvas/starTxt").GetComponent<Text>().text = Global.g_jinbiNum.ToString();
     }
 
     public void OnReturnClick()

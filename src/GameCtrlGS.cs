@@ -223,7 +223,8 @@ public class GameCtrlGS : MonoBehaviour
         starObj.transform.localPosition = new Vector3(0, 2000, 2000);
 
 
-        Global.g_jinbiNum--;
+        if (Global.g_jinbiNum > 0)
+            Global.g_jinbiNum--;
         Global.g_saveJinBi();
 
 
@@ -287,6 +288,8 @@ public class GameCtrlGS : MonoBehaviour
         Global.g_marketClick();
 
         Global.g_jinbiNum += 20;
+        Global.g_saveJinBi();
+        GameObject.Find("Canvas/starTxt").GetComponent<Text>().text = Global.g_jinbiNum.ToString();
     }
 
 

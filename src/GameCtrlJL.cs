@@ -367,6 +367,8 @@ public class GameCtrlJL : MonoBehaviour {
 		Global.g_marketClick ();
 
 		Global.g_jinbiNum += 20;
+		Global.g_saveJinBi ();
+		GameObject.Find ("Canvas/starTxt").GetComponent<Text> ().text = Global.g_jinbiNum.ToString ();
 	}
 	public void OnReturnClick(){
 		Global.g_playSound ("btn_click");
