@@ -32,8 +32,6 @@ public class BoxAnswer : MonoBehaviour {
         m_optBox = optBox;
         setDisplayText2(m_optBox.getText());
 
-        string gmTag = m_gm.tag;
-
         if (m_gm.tag == "jl")
         {
             GameCtrlJL comp = m_gm.GetComponent<GameCtrlJL>();

@@ -8,9 +8,6 @@ using UnityEngine.UI;
 
 public class BoxOpt : MonoBehaviour {
 
-	public BoxOpt ()
-	{
-	}
 	GameObject m_gm;
 	string m_picName;
 	string m_txt;
@@ -36,14 +33,14 @@ public class BoxOpt : MonoBehaviour {
 	{
 		// Any other tag skips the hand-off and only plays the click sound.
 		if (m_gm.tag == "jl") {
-						GameCtrlJL ctrlJL = m_gm.GetComponent ("GameCtrlJL") as GameCtrlJL;
+						GameCtrlJL ctrlJL = m_gm.GetComponent<GameCtrlJL> ();
 						this.setMyActive (false);
-						BoxAnswer iconBox = ctrlJL.m_answerBoxList [ctrlJL.m_currActiveAnswerBoxIndex].transform.FindChild ("box").GetComponent ("BoxAnswer") as BoxAnswer;
+						BoxAnswer iconBox = ctrlJL.m_answerBoxList [ctrlJL.m_currActiveAnswerBoxIndex].transform.FindChild ("box").GetComponent<BoxAnswer> ();
 						iconBox.getOptBox (this);
 				} else if (m_gm.tag == "gs") {
-						GameCtrlGS ctrlGS = m_gm.GetComponent ("GameCtrlGS") as GameCtrlGS;
+						GameCtrlGS ctrlGS = m_gm.GetComponent<GameCtrlGS> ();
 						this.setMyActive (false);
-						BoxAnswer iconBox = ctrlGS.m_answerBoxList [ctrlGS.m_currActiveAnswerBoxIndex].transform.FindChild ("box").GetComponent ("BoxAnswer") as BoxAnswer;
+						BoxAnswer iconBox = ctrlGS.m_answerBoxList [ctrlGS.m_currActiveAnswerBoxIndex].transform.FindChild ("box").GetComponent<BoxAnswer> ();
 						iconBox.getOptBox (this);
 				}
 		Global.g_playSound("btn_click");
@@ -61,9 +58,9 @@ public class BoxOpt : MonoBehaviour {
 		// or "box1" from Resources.
 		int n = Random.Range(0, 100) % 2;
 		m_picName = s + n.ToString();
-		UnityEngine.Debug.Log(m_picName);
-		UnityEngine.UI.Button upButton = this.transform.GetComponent<UnityEngine.UI.Button>();
-		upButton.image.sprite =  UnityEngine.Resources.Load<Sprite>(m_picName);
+		Debug.Log(m_picName);
+		Button upButton = this.transform.GetComponent<Button>();
+		upButton.image.sprite =  Resources.Load<Sprite>(m_picName);
 	}
 	public void setDisplayText(string s)
 	{

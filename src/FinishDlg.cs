@@ -9,9 +9,6 @@ using UnityEngine.UI;
 
 public class FinishDlg : MonoBehaviour {
 
-	public FinishDlg ()
-	{
-	}
 	public static string m_modeStr;
 	float lastTime;
 	float curTime;
@@ -36,7 +33,7 @@ public class FinishDlg : MonoBehaviour {
 			inputChengYuInfo ();
 			//设置滚动条上方
 			GameObject me_scrollBar = GameObject.Find ("Canvas/Image/Panel/ScrollPanel/bar");
-			UnityEngine.UI.Scrollbar me_s = me_scrollBar.GetComponent<UnityEngine.UI.Scrollbar>();
+			Scrollbar me_s = me_scrollBar.GetComponent<Scrollbar>();
 			me_s.value = 1;
 		} else {
 			me_scrollPanel.SetActive(false);
@@ -65,9 +62,9 @@ public class FinishDlg : MonoBehaviour {
 		}
 		GameObject me_text = GameObject.Find ("Canvas/Image/Panel/ScrollPanel/Text");
 		string strTemp = "\n" + st + "\n\n";
-		me_text.GetComponent<UnityEngine.UI.Text> ().text = strTemp;
+		me_text.GetComponent<Text> ().text = strTemp;
 		//设置预先大小
-		float y = me_text.GetComponent<UnityEngine.UI.Text> ().preferredHeight;
+		float y = me_text.GetComponent<Text> ().preferredHeight;
 		Vector2 me_vSize = me_text.GetComponent<RectTransform> ().sizeDelta;
 		// The text box only grows. If the built text needs more height than the current size, it
 		// is resized to 600 wide and that height; otherwise it is kept.

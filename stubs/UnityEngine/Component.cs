@@ -15,8 +15,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : class { return m_gameObject.GetComponent<T>(); }
 
-        public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
-
         public T GetComponentInChildren<T>() where T : class { return m_gameObject.GetComponentInChildren<T>(); }
 
         public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }

@@ -53,14 +53,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_components)
-                if (c.GetType().Name == type)
-                    return c;
-            return null;
-        }
-
         public T GetComponentInChildren<T>() where T : class
         {
             if (!activeInHierarchy)
