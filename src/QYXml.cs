@@ -19,48 +19,48 @@ public class QYXml : MonoBehaviour
     {
         Debug.Log(startIndex);
         SecurityParser securityParser = new SecurityParser();
-        string text;
-        if (global::Global.g_languageType == 0)
+        string resourceName;
+        if (Global.g_languageType == TimeForDB.LanguageType.CHN)
         {
-            text = "mydata";
+            resourceName = "mydata";
         }
         else
         {
-            text = "mydata_tr";
+            resourceName = "mydata_tr";
         }
         // If the resource is missing, Load returns null and ToString throws.
-        securityParser.LoadXml(Resources.Load(text).ToString());
+        securityParser.LoadXml(Resources.Load(resourceName).ToString());
         SecurityElement xml = securityParser.ToXml();
-        int num2 = 0;
+        int childIndex = 0;
         foreach (SecurityElement securityElement in xml.Children)
         {
-            // num2 counts every top-level child, not only Table ones, so the window covers all
+            // childIndex counts every top-level child, not only Table ones, so the window covers all
             // elements. For example, startIndex 10 and num 5 keep those of children 10 to 14 that
             // are Tables.
-            if (num2 >= startIndex && num2 < startIndex + num && securityElement.Tag == "Table")
+            if (childIndex >= startIndex && childIndex < startIndex + num && securityElement.Tag == "Table")
             {
                 ChengYu chengYu = new ChengYu();
                 chengYu.Name = securityElement.Attribute("Name");
                 chengYu.Mean = securityElement.Attribute("Mean");
                 dataList.Add(chengYu);
             }
-            num2++;
+            childIndex++;
         }
     }
 
     public void ReadGuShi(ref List<GuShi> dataList)
     {
         SecurityParser securityParser = new SecurityParser();
-        string text;
-        if (global::Global.g_languageType == 0)
+        string resourceName;
+        if (Global.g_languageType == TimeForDB.LanguageType.CHN)
         {
-            text = "cygs";
+            resourceName = "cygs";
         }
         else
         {
-            text = "cygs_tr";
+            resourceName = "cygs_tr";
         }
-        securityParser.LoadXml(Resources.Load(text).ToString());
+        securityParser.LoadXml(Resources.Load(resourceName).ToString());
         SecurityElement xml = securityParser.ToXml();
         foreach (SecurityElement securityElement in xml.Children)
         {

@@ -8,26 +8,24 @@ public class ScreenExpand : MonoBehaviour
 {
     private void Start()
     {
-        int num = Screen.width;
-        int num2 = Screen.height;
-        int num3 = 720;
-        int num4 = 1280;
-        float num5 = (float)num3 / (float)num4;
-        float num6 = (float)num / (float)num2;
+        int width = 720;
+        int height = 1280;
+        float designRatio = (float)width / height;
+        float screenRatio = (float)Screen.width / Screen.height;
         // For example, a 1200x1600 screen gives 0.75, above 0.5625, so the width becomes
         // floor(1280*0.75)=960 and the height stays 1280.
-        if (num5 < num6)
+        if (designRatio < screenRatio)
         {
-            num3 = Mathf.FloorToInt((float)num4 * num6);
+            width = Mathf.FloorToInt(height * screenRatio);
         }
-        else if (num5 > num6)
+        else if (designRatio > screenRatio)
         {
-            num4 = Mathf.FloorToInt((float)num3 / num6);
+            height = Mathf.FloorToInt(width / screenRatio);
         }
-        RectTransform rectTransform = base.transform as RectTransform;
+        RectTransform rectTransform = transform as RectTransform;
         if (rectTransform != null)
         {
-            rectTransform.sizeDelta = new Vector2((float)num3, (float)num4);
+            rectTransform.sizeDelta = new Vector2(width, height);
         }
     }
 

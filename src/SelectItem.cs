@@ -22,15 +22,15 @@ public class SelectItem : MonoBehaviour
 
 	public void Init(int passNum, bool bLock)
 	{
-		Image component = base.transform.GetComponent<Image>();
+		Image image = transform.GetComponent<Image>();
 		if (bLock)
 		{
-			component.sprite = Resources.Load<Sprite>("lock_level");
+			image.sprite = Resources.Load<Sprite>("lock_level");
 			this.m_benable = false;
 		}
 		else
 		{
-			component.sprite = Resources.Load<Sprite>("unlock_level");
+			image.sprite = Resources.Load<Sprite>("unlock_level");
 			// Locked buttons leave txt unchanged, so their number is never shown.
 			this.txt.text = passNum.ToString();
 			this.m_benable = true;
@@ -42,41 +42,19 @@ public class SelectItem : MonoBehaviour
 	{
 		if (this.m_benable)
 		{
-			global::Global.g_currPassNum = this.m_passNum;
+			Global.g_currPassNum = this.m_passNum;
 			// A level below g_currEnablePassNum gets 4. Otherwise the saved currEnableSmallPassNum
 			// is used, defaulting to 1 when none is saved.
-			if (global::Global.g_currPassNum < global::Global.g_currEnablePassNum)
+			if (Global.g_currPassNum < Global.g_currEnablePassNum)
 			{
-				global::Global.g_currEnableSmallPassNum = 4;
+				Global.g_currEnableSmallPassNum = 4;
 			}
 			else
 			{
-				global::Global.g_currEnableSmallPassNum = PlayerPrefs.GetInt("currEnableSmallPassNum", 1);
+				Global.g_currEnableSmallPassNum = PlayerPrefs.GetInt("currEnableSmallPassNum", 1);
 			}
-			object[] args = new object[]
-			{
-				"position",
-				this.bookPage.transform.localPosition + new Vector3(1200f, 0f, 0f),
-				"time",
-				0.5f,
-				"islocal",
-				true,
-				"easetype",
-				iTween.EaseType.easeInOutExpo
-			};
-			iTween.MoveTo(this.bookPage, iTween.Hash(args));
-			object[] args2 = new object[]
-			{
-				"position",
-				this.levelPage.transform.localPosition + new Vector3(1200f, 0f, 0f),
-				"time",
-				0.5f,
-				"islocal",
-				true,
-				"easetype",
-				iTween.EaseType.easeInOutExpo
-			};
-			iTween.MoveTo(this.levelPage, iTween.Hash(args2));
+			iTween.MoveTo(this.bookPage, iTween.Hash("position", this.bookPage.transform.localPosition + new Vector3(1200f, 0f, 0f), "time", 0.5f, "islocal", true, "easetype", iTween.EaseType.easeInOutExpo));
+			iTween.MoveTo(this.levelPage, iTween.Hash("position", this.levelPage.transform.localPosition + new Vector3(1200f, 0f, 0f), "time", 0.5f, "islocal", true, "easetype", iTween.EaseType.easeInOutExpo));
 			// This runs as soon as both tweens start, before the slide has finished.
 			this.bookPage.GetComponent<BookPage>().updateBookState();
 		}
