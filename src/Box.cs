@@ -80,7 +80,7 @@ public class Box : MonoBehaviour {
     {
         // Range(0, 100) gives 0 to 99, so % 2 picks variant 0 or 1 by adding that digit to the
         // name.
-        int i = UnityEngine.Random.Range(0, 100) % 2;
+        int i = Random.Range(0, 100) % 2;
         m_picName = s + i.ToString();
         Debug.Log(m_picName);
         Button btn = transform.GetComponent<Button>();
@@ -183,17 +183,15 @@ public class Box : MonoBehaviour {
     /// </summary>
     void addSelectBoxToListAction()
     {
-        GameObject gm = transform.gameObject;
         GameCtrl comp = transform.parent.parent.parent.GetComponent<GameCtrl>();
-        comp.addToSelectedBoxList(gm);
+        comp.addToSelectedBoxList(gameObject);
         comp.CheckChengYu();
     }
 
     void removeSelectBoxFromListAction()
     {
-        GameObject gm = transform.gameObject;
         GameCtrl comp = transform.parent.parent.parent.GetComponent<GameCtrl>();
-        comp.removeFromSelectdBoxList(gm);
+        comp.removeFromSelectedBoxList(gameObject);
         comp.CheckChengYu();
     }
 

@@ -16,26 +16,25 @@ public class ChengYu {
 	}
 
 	public string genOptStrs(int allStrNum){
-		string str = string.Empty;
-		string str1 = string.Empty;
-		str1 = this.Name;
+		string result = string.Empty;
+		string chars = this.Name;
 		// For example, 24 tiles for a 4-character name need 20 fillers, taken one after another
 		// from g_confuseStr at a random start from 0 to 1999. A negative count adds none.
 		int needNum = allStrNum - this.Name.Length;
 		int startIndex = UnityEngine.Random.Range(0,2000);
 		for (int i = 0; i < needNum; i++) {
-			str1 += Global.g_confuseStr.Substring(startIndex + i, 1);
+			chars += Global.g_confuseStr.Substring(startIndex + i, 1);
 		}
-		int num2 = str1.Length;
-		int[] numArray = new int[num2];
-		for (int j = 0; j < num2; j++) {
-			numArray[j] = j;
+		int count = chars.Length;
+		int[] order = new int[count];
+		for (int j = 0; j < count; j++) {
+			order[j] = j;
 		}
-		Global.g_randomArr (ref numArray, num2);
+		Global.g_randomArr (ref order, count);
 		
-		for (int j = 0; j < num2; j++) {
-			 str += str1.Substring(numArray[j], 1);
+		for (int j = 0; j < count; j++) {
+			 result += chars.Substring(order[j], 1);
 		}
-		return str;
+		return result;
 	}
 }

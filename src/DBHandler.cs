@@ -35,13 +35,13 @@ public class DBHandler
 		{
 			// The packaged file is read through a jar: URL, and the loop spins until the read
 			// completes. The bytes are then written out, so later launches open the copy directly.
-			WWW db = new WWW("jar:file://" + UnityEngine.Application.dataPath + "!/assets/"+ DBName);
+			WWW db = new WWW("jar:file://" + Application.dataPath + "!/assets/"+ DBName);
 			bool bCopy = true;
 			while(bCopy)
 			{
 				if (db.isDone )
 				{
-					System.IO.File.WriteAllBytes(dbPath+"",db.bytes);
+					System.IO.File.WriteAllBytes(dbPath,db.bytes);
 					bCopy = false;
 				}
 			}
@@ -83,18 +83,18 @@ public class DBHandler
 	}
 	public static string searchCyForCygs(int passNum)
 	{
-		string castr = string.Empty;
+		string cyAndStory = string.Empty;
 		string wherestr = "where passNum=" + passNum.ToString();
 		SqliteDataReader reader = m_sql.ReadDataByWhere ("cygs_tb", wherestr);
 		while (reader.Read()) {
-			castr = reader.GetString(reader.GetOrdinal("cy"));
+			cyAndStory = reader.GetString(reader.GetOrdinal("cy"));
 			// The result has the form "cy|story" and is empty when no row matches.
-			castr += "|";
-			castr += reader.GetString(reader.GetOrdinal("story"));
+			cyAndStory += "|";
+			cyAndStory += reader.GetString(reader.GetOrdinal("story"));
 			break;
 		}
 		reader.Close();
-		return castr;
+		return cyAndStory;
 	}
 	public static CiTiao searchCiTiao(string txt)
 	{

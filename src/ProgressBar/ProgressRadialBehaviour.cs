@@ -106,7 +106,7 @@ namespace ProgressBar
         /// <param name="fill"></param>
         public void SetFillerSize(float fill)
         {
-            if ((bool)m_AttachedText)
+            if (m_AttachedText)
             {
                 // A fill of 0.456 shows "46 %".
                 m_AttachedText.text = Mathf.RoundToInt(fill * 100).ToString() + " %";
