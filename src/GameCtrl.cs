@@ -16,7 +16,7 @@ public class GameCtrl : MonoBehaviour
 
     private List<ChengYu> m_currDataList = new List<ChengYu>();
     private List<GameObject> m_boxList = new List<GameObject>();
-    private List<GameObject> m_selectdBoxList = new List<GameObject>();
+    private List<GameObject> m_selectedBoxList = new List<GameObject>();
     private List<GuShi> m_gushiList = new List<GuShi>();
 
     void Start()
@@ -111,7 +111,6 @@ public class GameCtrl : MonoBehaviour
         int deltaX = 14;
         int deltaY = 14;
 
-        int t_validCount = 0;
         //bottom origin
         int valid_w = passData.timuWidth;
 
@@ -175,7 +174,7 @@ public class GameCtrl : MonoBehaviour
 
         m_currDataList.Clear();
         m_boxList.Clear();
-        m_selectdBoxList.Clear();
+        m_selectedBoxList.Clear();
 
         CreateTiMu();
     }
@@ -217,7 +216,7 @@ public class GameCtrl : MonoBehaviour
 
     public void ReadCyFromDBForTest()
     {
-        string xx = string.Empty;
+        string missingNames = string.Empty;
         List<ChengYu> cyList = new List<ChengYu>();
         for (int i = 1; i <= 100; i++)
         {
@@ -228,9 +227,7 @@ public class GameCtrl : MonoBehaviour
                 ChengYu temp = new ChengYu();
                 temp.Name = cyData[j];
 
-                CiTiao ctTemp = new CiTiao();
-
-                ctTemp = DBHandler.searchCiTiao(temp.Name);
+                CiTiao ctTemp = DBHandler.searchCiTiao(temp.Name);
                 temp.Mean = ctTemp.mean;
                 temp.Chuchu = ctTemp.chuchu;
                 temp.PinYin = ctTemp.pinyin;
@@ -238,12 +235,10 @@ public class GameCtrl : MonoBehaviour
                 {
                     cyList.Add(temp);
 
-                    xx += temp.Name + ',';
+                    missingNames += temp.Name + ',';
                 }
             }
         }
-
-        int xyz = 120;
     }
 
     public void ReadCyFromDB(ref List<ChengYu> dataList)
@@ -255,9 +250,7 @@ public class GameCtrl : MonoBehaviour
             ChengYu temp = new ChengYu();
             temp.Name = cyData[i];
 
-            CiTiao ctTemp = new CiTiao();
-
-            ctTemp = DBHandler.searchCiTiao(temp.Name);
+            CiTiao ctTemp = DBHandler.searchCiTiao(temp.Name);
             temp.Mean = ctTemp.mean;
             temp.Chuchu = ctTemp.chuchu;
             temp.PinYin = ctTemp.pinyin;
@@ -282,9 +275,6 @@ public class GameCtrl : MonoBehaviour
     {
         Random.seed = (int)System.DateTime.Now.Ticks;
 
-        var kk = Random.Range(0, 100);
-        var kkMod = kk % 3;
-        
         var realNum = m_currDataList.Count;
         var totalBoxNum = realNum * 4;
         int[] t_randArr = new int[totalBoxNum];
@@ -296,21 +286,21 @@ public class GameCtrl : MonoBehaviour
 
         int t_count = 0;
 
-        var t_boxObj = Resources.Load("prefabs/MyBox") as GameObject;
+        var t_boxObj = Resources.Load<GameObject>("prefabs/MyBox");
         for (int i = 0; i < m_currDataList.Count; i++)
         {
             for (int j = 0; j < 4; j++)
             {
-                GameObject tt_boxObj = Instantiate(t_boxObj) as GameObject;
+                GameObject tt_boxObj = Instantiate(t_boxObj);
                 tt_boxObj.transform.SetParent(m_image.transform, false);
                 Box t_boxCtl = tt_boxObj.transform.FindChild("box").GetComponent<Box>();
                 string t_boxText = m_currDataList[i].Name.Substring(j, 1);
-                bool bHaveMen = true;
+                bool bVisible = true;
                 if (t_count == t_randArr[0] || t_count == t_randArr[1])
                 {
-                    bHaveMen = false;
+                    bVisible = false;
                 }
-                t_boxCtl.init("box0", t_boxText, bHaveMen);
+                t_boxCtl.init("box0", t_boxText, bVisible);
                 m_boxList.Add(tt_boxObj);
 
                 t_count++;
@@ -349,11 +339,11 @@ public class GameCtrl : MonoBehaviour
 
     public void addToSelectedBoxList(GameObject go)
     {
-        m_selectdBoxList.Add(go);
+        m_selectedBoxList.Add(go);
     }
-    public void removeFromSelectdBoxList(GameObject go)
+    public void removeFromSelectedBoxList(GameObject go)
     {
-        m_selectdBoxList.Remove(go);
+        m_selectedBoxList.Remove(go);
     }
 
     void showFinishDlg()
@@ -380,12 +370,12 @@ public class GameCtrl : MonoBehaviour
         bool bChengYuOk = false;
         string t_chengyuMean = string.Empty;
         string t_chengyuName = string.Empty;
-        if (m_selectdBoxList.Count == 4)
+        if (m_selectedBoxList.Count == 4)
         {
             string t_chengyuStr = string.Empty;
-            for (int j = 0; j < m_selectdBoxList.Count; j++)
+            for (int j = 0; j < m_selectedBoxList.Count; j++)
             {
-                t_chengyuStr += m_selectdBoxList[j].GetComponent<Button>().GetComponentInChildren<Text>().text;
+                t_chengyuStr += m_selectedBoxList[j].GetComponent<Button>().GetComponentInChildren<Text>().text;
             }
             Debug.Log(t_chengyuStr);
             for (int k = 0; k < m_currDataList.Count; k++)
@@ -405,15 +395,15 @@ public class GameCtrl : MonoBehaviour
                 }
             }
 
-            for (int k = 0; k < m_selectdBoxList.Count; k++)
+            for (int k = 0; k < m_selectedBoxList.Count; k++)
             {
                 if(bChengYuOk)
                 {
-                    m_selectdBoxList[k].GetComponent<Box>().bombForDelay(k * 0.3f);
+                    m_selectedBoxList[k].GetComponent<Box>().bombForDelay(k * 0.3f);
                 }
                 else
                 {
-                    m_selectdBoxList[k].GetComponent<Box>().turnTwo();   
+                    m_selectedBoxList[k].GetComponent<Box>().turnTwo();   
                 }
             }
 
@@ -422,7 +412,7 @@ public class GameCtrl : MonoBehaviour
                 showExplain(t_chengyuName, t_chengyuMean);
             }
 
-            m_selectdBoxList.Clear();
+            m_selectedBoxList.Clear();
 
             bool bAllFinish = true;
             for (int k = 0; k < m_currDataList.Count; k++)
@@ -436,9 +426,6 @@ public class GameCtrl : MonoBehaviour
 
             if (bAllFinish)
             {
-                var chengyuNum = PlayerPrefs.GetInt("chengyuNum", 0);
-                var jinbiNum = PlayerPrefs.GetInt("jinbi", 0);
-
                 Global.g_playSound("ok");
 
                 GameObject canvasObj = GameObject.Find("Canvas/Image");
@@ -502,7 +489,7 @@ public class GameCtrl : MonoBehaviour
                 }
             }
             if (cyList.Count == 0) return;
-            int chooseIndex = UnityEngine.Random.Range(0, cyList.Count);
+            int chooseIndex = Random.Range(0, cyList.Count);
             string cy = cyList[chooseIndex].Name;
 
 

@@ -67,14 +67,14 @@ public class GameCtrlGS : MonoBehaviour
 
         var opt = cy.genOptStrs(24);
 
-        var t_boxObj = Resources.Load("prefabs/BoxOpt") as GameObject;
+        var t_boxObj = Resources.Load<GameObject>("prefabs/BoxOpt");
 
         int startX = -245;
         int startY = 20;
         Vector3 startPot = new Vector3(startX, startY, 0);
         for (int i = 0; i < opt.Length; i++)
         {
-            GameObject tt_boxObj = Instantiate(t_boxObj) as GameObject;
+            GameObject tt_boxObj = Instantiate(t_boxObj);
 
             tt_boxObj.transform.SetParent(m_optPanel.transform, false);
 
@@ -89,17 +89,16 @@ public class GameCtrlGS : MonoBehaviour
             m_optBoxList.Add(tt_boxObj);
         }
 
-        t_boxObj = Resources.Load("prefabs/BoxAnswer") as GameObject;
+        t_boxObj = Resources.Load<GameObject>("prefabs/BoxAnswer");
         startX = -150;
         startY = 120;
         Vector3 startPot2 = new Vector3(startX, startY, 0);
         for (int i = 0; i < cy.Name.Length; i++)
         {
-            GameObject tt_boxObj = Instantiate(t_boxObj) as GameObject;
+            GameObject tt_boxObj = Instantiate(t_boxObj);
             tt_boxObj.transform.SetParent(m_optPanel.transform, false);
 
             BoxAnswer t_boxCtl = tt_boxObj.transform.FindChild("box").GetComponent<BoxAnswer>();
-            string t_boxText = cy.Name.Substring(i, 1);
             t_boxCtl.init(this.gameObject, "jl_box1", string.Empty, true);
             Vector3 t_targetPos = startPot2 + new Vector3(i * 100, 0, 0);
             tt_boxObj.transform.localPosition = t_targetPos;
@@ -178,28 +177,28 @@ public class GameCtrlGS : MonoBehaviour
         string current = string.Empty;
         for (int i = 0; i < m_answerBoxList.Count; i++)
         {
-            BoxAnswer t_ansBox = m_answerBoxList[i].transform.FindChild("box").GetComponent<BoxAnswer>(); ;
+            BoxAnswer t_ansBox = m_answerBoxList[i].transform.FindChild("box").GetComponent<BoxAnswer>();
             current += t_ansBox.getText();
         }
 
         if (m_cyName == current)
         {
-            Color targeColor = new Color(0, 1, 0, 1);
+            Color targetColor = new Color(0, 1, 0, 1);
             for (int i = 0; i < m_answerBoxList.Count; i++)
             {
-                BoxAnswer t_ansBox = m_answerBoxList[i].transform.FindChild("box").GetComponent<BoxAnswer>(); ;
-                t_ansBox.setTextColor(targeColor);
+                BoxAnswer t_ansBox = m_answerBoxList[i].transform.FindChild("box").GetComponent<BoxAnswer>();
+                t_ansBox.setTextColor(targetColor);
             }
             Invoke("linkOk", 0.5f);
         }
         else
         {
-            Color targeColor = new Color(1, 0, 0, 1);
+            Color targetColor = new Color(1, 0, 0, 1);
             Vector3 shakeOffset = new Vector3(0.1f, 0, 0);
             for (int i = 0; i < m_answerBoxList.Count; i++)
             {
                 BoxAnswer t_ansBox = m_answerBoxList[i].transform.FindChild("box").GetComponent<BoxAnswer>(); 
-                t_ansBox.setTextColor(targeColor);
+                t_ansBox.setTextColor(targetColor);
 
                 iTween.ShakePosition(m_answerBoxList[i], shakeOffset, 0.5f);
             }
@@ -236,7 +235,7 @@ public class GameCtrlGS : MonoBehaviour
     {
         for (int i = 0; i < m_answerBoxList.Count; i++)
         {
-            BoxAnswer t_ansBox = m_answerBoxList[i].transform.FindChild("box").GetComponent<BoxAnswer>(); ;
+            BoxAnswer t_ansBox = m_answerBoxList[i].transform.FindChild("box").GetComponent<BoxAnswer>();
             t_ansBox.cancelOptBox();
         }
         m_currActiveAnswerBoxIndex = 0;

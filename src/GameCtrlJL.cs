@@ -73,7 +73,7 @@ public class GameCtrlJL : MonoBehaviour {
 
 	//成语接龙的成语
 	public void ReadCyFromDBForTest(){
-		string str = string.Empty;
+		string missingNames = string.Empty;
 		List<ChengYu> dataList = new List<ChengYu> ();
 		for(int i=1;i<=100;i++){
 			string cy = DBHandler.searchCyForCyjl (i);
@@ -81,18 +81,16 @@ public class GameCtrlJL : MonoBehaviour {
 			for (int j = 0; j < cys.Length; j++) {
 				ChengYu chengyu = new ChengYu();
 				chengyu.Name = cys[j];
-				CiTiao citiao = new CiTiao ();
-				citiao = DBHandler.searchCiTiao (chengyu.Name);
+				CiTiao citiao = DBHandler.searchCiTiao (chengyu.Name);
 				chengyu.Mean = citiao.mean;
 				chengyu.Chuchu = citiao.chuchu;
 				chengyu.PinYin = citiao.pinyin;
 				if (citiao.chengyu == string.Empty) {
 					dataList.Add (chengyu);
-					str = str + chengyu.Name +",";
+					missingNames = missingNames + chengyu.Name +",";
 				}
 			}
 		}
-		int num = 120;
 	}
 	public void ReadCyFromDB(ref List<ChengYu> dataList){
 		string cy = DBHandler.searchCyForCyjl (Global.g_currPassNum);
@@ -100,8 +98,7 @@ public class GameCtrlJL : MonoBehaviour {
 		for (int i = 0; i < cys.Length; i++) {
 			ChengYu chengyu = new ChengYu();
 			chengyu.Name = cys[i];
-			CiTiao citiao = new CiTiao ();
-			citiao = DBHandler.searchCiTiao (chengyu.Name);
+			CiTiao citiao = DBHandler.searchCiTiao (chengyu.Name);
 			chengyu.Mean = citiao.mean;
 			chengyu.Chuchu = citiao.chuchu;
 			chengyu.PinYin = citiao.pinyin;
@@ -128,7 +125,7 @@ public class GameCtrlJL : MonoBehaviour {
 	void  createBoxes (){
 		ChengYu chengyu = m_currDataList[m_currChengYuIndex];
 		string str = chengyu.genOptStrs (28);
-		GameObject prefabObj = Resources.Load("prefabs/BoxOpt") as GameObject;
+		GameObject prefabObj = Resources.Load<GameObject>("prefabs/BoxOpt");
 		Vector3 pos = new Vector3 (-240, 30, 0);
 		for (int i = 0; i < str.Length; i++) {
 			GameObject obj = Instantiate (prefabObj);
@@ -140,13 +137,12 @@ public class GameCtrlJL : MonoBehaviour {
 			obj.transform.localPosition = newPos;
 			m_optBoxList.Add (obj);
 		}
-		prefabObj = Resources.Load ("prefabs/BoxAnswer") as GameObject;
+		prefabObj = Resources.Load<GameObject> ("prefabs/BoxAnswer");
 		pos = new Vector3 (-150, 150, 0);
 		for (int i = 0; i < chengyu.Name.Length; i++) {
 			GameObject obj = Instantiate (prefabObj);
 			obj.transform.SetParent (m_image.transform,false);
 			BoxAnswer boxAnswer = obj.transform.FindChild ("box").GetComponent<BoxAnswer> ();
-			string name = chengyu.Name.Substring (i,1);
 			if (i == 0) {
 				boxAnswer.init (this.gameObject,"jl_box1",string.Empty, false);
 			} else {
