@@ -1,4 +1,4 @@
-// The rules the jobs rest on, each a path that no job test takes.
+// The rules the game rests on, each a path that no player test takes.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

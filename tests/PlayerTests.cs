@@ -1,4 +1,4 @@
-// One test a job of JOBS.md, each driven through the host's scenes the way a player does.
+// One test for each thing the game does for a player, driven through the host's scenes the way a player does.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -9,10 +9,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class PlayerTests
 {
     [Fact]
-    public void Job01_BookPageLocksAndOpensModes()
+    public void BookPageLocksAndOpensModes()
     {
         Play.Start();
         Play.Do("wait 2");
@@ -35,7 +35,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_LevelListOpensPassedLevels()
+    public void LevelListOpensPassedLevels()
     {
         Play.Start();
         Global.g_currEnablePassNum = 303;
@@ -57,7 +57,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_XxlPlaysThroughToTheFinishDialog()
+    public void XxlPlaysThroughToTheFinishDialog()
     {
         string dir = Play.Start();
         string[] idioms = Play.Pass("cyxx_tb", 301);
@@ -90,7 +90,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_StarOnASolvedTileEarnsACoin()
+    public void StarOnASolvedTileEarnsACoin()
     {
         string dir = Play.Start();
         string[] idioms = Play.Pass("cyxx_tb", 301);
@@ -112,7 +112,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_HintCostsACoinOrShowsTheTip()
+    public void HintCostsACoinOrShowsTheTip()
     {
         string dir = Play.Start();
         string[] idioms = Play.Pass("cyxx_tb", 301);
@@ -138,7 +138,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_ChainPlaysThroughWithWrongAnswersAndGiveBack()
+    public void ChainPlaysThroughWithWrongAnswersAndGiveBack()
     {
         string dir = Play.Start();
         string[] chain = Play.Pass("cyjl_tb", 301);
@@ -175,7 +175,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_ComboHintAndMeaningInTheChain()
+    public void ComboHintAndMeaningInTheChain()
     {
         Play.Start();
         string[] chain = Play.Pass("cyjl_tb", 301);
@@ -207,7 +207,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_StoryPlaysThroughAndOpensTheNextPass()
+    public void StoryPlaysThroughAndOpensTheNextPass()
     {
         string dir = Play.Start();
         string[] story = Play.Pass("cygs_tb", 301);
@@ -234,7 +234,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_FinishDialogListsInTheLanguageAndCyclesModes()
+    public void FinishDialogListsInTheLanguageAndCyclesModes()
     {
         Play.Start(LanguageType.CHT);
         ChengYu cy = new ChengYu { Name = "畫蛇添足", PinYin = "huà shé tiān zú", Mean = "比喻", Chuchu = "戰國策" };
@@ -251,7 +251,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_RenewMarketAndReturn()
+    public void RenewMarketAndReturn()
     {
         Play.Start();
         string[] idioms = Play.Pass("cyxx_tb", 301);
@@ -272,7 +272,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_CoinsAndProgressSurviveARestart()
+    public void CoinsAndProgressSurviveARestart()
     {
         string dir = Play.Start();
         Assert.Equal(new[] { 0, 301, 301, 1 }, new[] { Global.g_jinbiNum, Global.g_currPassNum, Global.g_currEnablePassNum, Global.g_currEnableSmallPassNum });
@@ -289,7 +289,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_TraditionalChineseFromTheSystemLanguage()
+    public void TraditionalChineseFromTheSystemLanguage()
     {
         string lang = System.Environment.GetEnvironmentVariable("LANG");
         System.Environment.SetEnvironmentVariable("LANG", "zh_TW.UTF-8");
@@ -316,7 +316,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_DatabaseIsCopiedOnceAndSearched()
+    public void DatabaseIsCopiedOnceAndSearched()
     {
         string dir = Play.Start();
         DBHandler.openDB();
@@ -338,7 +338,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_XmlReadsAWindowAndAllStories()
+    public void XmlReadsAWindowAndAllStories()
     {
         Play.Start(LanguageType.CHT);
         QYXml xml = new GameObject("xml").AddComponent<QYXml>();
@@ -356,7 +356,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_LanguageButtonSwitchesTerms()
+    public void LanguageButtonSwitchesTerms()
     {
         Play.Start();
         Play.Click("繁體");
@@ -371,7 +371,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_CanvasFitsWiderAndNarrowerScreens()
+    public void CanvasFitsWiderAndNarrowerScreens()
     {
         Play.Start();
         RectTransform canvas = (RectTransform)GameObject.Find("Canvas").transform;
@@ -388,7 +388,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_RadialBarClampsMovesAndCompletesOnce()
+    public void RadialBarClampsMovesAndCompletesOnce()
     {
         Play.Start();
         GameObject go = new GameObject("radial");
@@ -425,7 +425,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_MusicSoundsAndAds()
+    public void MusicSoundsAndAds()
     {
         Play.Start();
         Play.Enter("找成语");
